@@ -98,7 +98,7 @@ public class GameSave
 		WritePlayerPrefebsInt("DAY_SPIN_15",0);
 		WritePlayerPrefebsInt("DAY_WATCH_VIDEO_20",0);
 
-		WritePlayerPrefebsInt("DONE_DAILY", 0);   // count num mission completed.
+		WritePlayerPrefebsInt("COMPLETE_TASK_DAILY", 0);   // count num mission completed.
 	}
 
 	public static void checkTutorialSSJFirstly(){
