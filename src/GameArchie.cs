@@ -3,8 +3,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Achievement record. Its progress count is read from an int PlayerPrefs key named by code, but
-/// saveData writes a JSON string under that same key.
+/// Achievement record. Its progress count is read from the PlayerPrefs key named by code: the int
+/// that the GameSave counters write there, or the JSON record that saveData writes under that key.
 /// </summary>
 public class GameArchie {
     public GameArchie() { }
@@ -45,7 +45,8 @@ public class GameArchie {
 
     public void getDone()
     {
-        done = PlayerPrefs.GetInt(code);
+        string myJson = PlayerPrefs.GetString(code);
+        done = myJson == "" ? PlayerPrefs.GetInt(code) : JsonMapper.ToObject<GameArchie>(myJson).done;
     }
 
     public bool getMaxPercent()

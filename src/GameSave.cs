@@ -490,6 +490,9 @@ public class GameSave
 
 	// 1000 gold mission
 	public static void addGoldMission(int _num){
+		if(_num < 0){
+			_num = 0;
+		}
 		int num = GameSave.ReadPlayerPrefebsInt ("COLLECT_GOLD") + _num;
 		GameSave.WritePlayerPrefebsInt("COLLECT_GOLD",num);
 	}

@@ -17,5 +17,6 @@ public class LevelEditor : MonoBehaviour {
 		// Saved under "Lv_" plus the typed text, so an empty field gives the key "Lv_".
 		_level.setVal ("Lv_" + field.text, data);
 		_level.saveData ();
+		data = "";
 	}
 }

@@ -98,12 +98,11 @@ public class Lose : MonoBehaviour
     }
 
     /// <summary>
-    /// This hides the doubling button when a video reports ready, which is the opposite of the
-    /// check in OnEnable.
+    /// This hides the doubling button once no video is ready, as the check in OnEnable does.
     /// </summary>
     public void checkReady()
     {
-        if(GameSave.isReadyVideo())
+        if(!GameSave.isReadyVideo())
         {
             btnX2.SetActive(false);
         }

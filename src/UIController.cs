@@ -244,6 +244,8 @@ public class UIController : MonoBehaviour {
                 }
                 else
                 {
+                    objChild.SetActive(false);
+                    objTop.SetActive(false);
                     objTransform.SetActive(false);
                     objTransform2.SetActive(false);
                     objPlay.SetActive(true);

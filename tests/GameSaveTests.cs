@@ -42,7 +42,7 @@ public class GameSaveTests : Save
 
 		GameSave.addGoldRestore(50);
 		Assert.Equal(50, GameSave.getGold());
-		Assert.Equal(200, PlayerPrefs.GetInt("COLLECT_GOLD"));
+		Assert.Equal(300, PlayerPrefs.GetInt("COLLECT_GOLD"));
 	}
 
 	[Fact]
@@ -92,6 +92,9 @@ public class GameSaveTests : Save
 		Assert.Equal(0, (int)saved["done"]);
 		Assert.Equal(10, (int)saved["amountMustDone"]);
 		Assert.Equal(0, new GameArchie("KILL", "Killer", "KILL", 10, "500_gold", 20).done);
+
+		wins.saveData();
+		Assert.Equal("3/10", new GameArchie("WIN", "Winner", "WIN", 10, "100_diamond", 5).getPercent());
 	}
 
 	[Fact]

@@ -125,6 +125,10 @@ public class StartTests : Save
 		run("UIController openPlay");
 		Assert.True(active("objUnlockVegeta"));
 		Assert.False(active("objPlay"));
+		GameSave.WritePlayerPrefebsInt("NUMBER_SSJ_VEGETA", 1);
+		run("UIController openMission", "UIController openPlay");
+		Assert.True(active("objPlay"));
+		Assert.False(active("objChild") || active("objTop"));
 		run("key K", "UIController openPlay");
 		Assert.False(PlayerPrefs.HasKey("NAVIGATE_UI"));
 	}
@@ -135,6 +139,7 @@ public class StartTests : Save
 		home();
 		run("GameSave addGold 50", "GameSave totalGoldEarn 350", "UIController openWin");
 		Assert.Equal(new[] { "350", "200", "250", "KOKU" }, new[] { "win_txtEarnCoin", "win_txtBonusCoin", "win_txtTotalGold", "win_txtNameHero" }.Select(text));
+		run("Win checkReady");
 		Assert.True(active("win_btnX2") && active("win_effect"));
 		Assert.Equal("SSJ1", Loop.find("win_imgHero").GetComponent<Image>().sprite.name);
 		Assert.Equal(1, PlayerPrefs.GetInt("WIN"));
@@ -160,6 +165,8 @@ public class StartTests : Save
 		run("Lose save", "UIController openNormal", "UIController openLose");
 		Assert.True(active("objBuyDownLevel"));
 		Assert.Equal(600, GameSave.goldX2);
+		run("Lose checkReady");
+		Assert.True(active("lose_btnX2"));
 		Assert.Equal(2, PlayerPrefs.GetInt("LOSE"));
 		run("UIController buyDownLevel");
 		Assert.Equal(1, PlayerPrefs.GetInt("NOTDOWNLEVEL"));
@@ -275,6 +282,8 @@ public class StartTests : Save
 		Program.start("LevelEditor");
 		run("LevelEditor click tileGrass", "LevelEditor click tileWater", "type field 7", "LevelEditor saveData");
 		Assert.Equal("tileGrass|tileWater|", PlayerPrefs.GetString("Lv_7"));
+		run("LevelEditor click tileStone", "type field 8", "LevelEditor saveData");
+		Assert.Equal("tileStone|", PlayerPrefs.GetString("Lv_8"));
 	}
 
 	[Fact]
