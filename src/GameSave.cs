@@ -121,13 +121,13 @@ public class GameSave
 	/// Hero damage multiplier: 1 for SONGOKU, 1.2 for VEGETA, 0 when no known hero is saved.
 	/// </summary>
 	public static float getPerCentHero(){
-		string nameMap = GameSave.getTypeHero();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+		string hero = GameSave.getTypeHero();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			return 1f;
 		}
 
-		if (nameMap.Equals (DEFINE.VEGETA))
+		if (hero.Equals (DEFINE.VEGETA))
 		{
 			return 1.2f;
 		}
@@ -162,8 +162,8 @@ public class GameSave
 
 	public static string getNameCharacter(){
 		// Any saved hero that is not SONGOKU, including none, takes the fixed name branch.
-		string nameMap = GameSave.getTypeHero ();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+		string hero = GameSave.getTypeHero ();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			string str = ReadPlayerPrefebsString("NAMEPLAYER");
 			// The custom name falls back to a default when empty; the null test comes after the
@@ -698,8 +698,8 @@ public class GameSave
 	}
 
 	public static int getCurrentSJJ(){
-        string nameMap = GameSave.getTypeHero();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+        string hero = GameSave.getTypeHero();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			return PlayerPrefs.GetInt ("NUMBER_SSJ_SONGOKU");
 		} else
@@ -718,8 +718,8 @@ public class GameSave
 	}
 
 	public static int getLevelPlayNormal(){
-		string nameMap = GameSave.getTypeHero ();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+		string hero = GameSave.getTypeHero ();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			return GameSave.ReadPlayerPrefebsInt("GOKU_LEVEL_PLAY_NORMAL");
 		} else
@@ -729,8 +729,8 @@ public class GameSave
 	}
 
 	public static int getLevelPlayAdvance(){
-		string nameMap = GameSave.getTypeHero ();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+		string hero = GameSave.getTypeHero ();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			return GameSave.ReadPlayerPrefebsInt("GOKU_LEVEL_PLAY_ADVANCE");
 		} else
@@ -740,8 +740,8 @@ public class GameSave
 	}
 
 	public static void setLevelPlayNormal(int lv){
-		string nameMap = GameSave.getTypeHero ();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+		string hero = GameSave.getTypeHero ();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			GameSave.WritePlayerPrefebsInt("GOKU_LEVEL_PLAY_NORMAL",lv);
 		} else
@@ -751,8 +751,8 @@ public class GameSave
 	}
 
 	public static void setLevelPlayAdvance(int lv){
-		string nameMap = GameSave.getTypeHero ();
-		if (nameMap.Equals (DEFINE.SONGOKU))
+		string hero = GameSave.getTypeHero ();
+		if (hero.Equals (DEFINE.SONGOKU))
 		{
 			GameSave.WritePlayerPrefebsInt("GOKU_LEVEL_PLAY_ADVANCE",lv);
 		} else
