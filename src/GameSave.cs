@@ -129,7 +129,7 @@ public class GameSave
 
 		if (hero.Equals (DEFINE.VEGETA))
 		{
-			return 1.2f;
+			return percentVegeta;
 		}
 
 		return 0;
