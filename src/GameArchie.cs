@@ -65,9 +65,9 @@ public class GameArchie {
     {
         if (done < amountMustDone)
         {
-            return (done + "/" + amountMustDone).ToString();
+            return done + "/" + amountMustDone;
         }
-        return (amountMustDone + "/" + amountMustDone).ToString();
+        return amountMustDone + "/" + amountMustDone;
     }
 
     public string resetPercent()
@@ -75,7 +75,7 @@ public class GameArchie {
         done = 0;
         Debug.Log("amout: " + amountMustDone);
         saveData();
-        return (done + "/" + amountMustDone).ToString();
+        return done + "/" + amountMustDone;
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public class GameArchie {
     public void saveData()
     {
         string myJson = JsonMapper.ToJson(this);
-        PlayerPrefs.SetString(code.ToString(), myJson);
+        PlayerPrefs.SetString(code, myJson);
     }
 
     public string getName()

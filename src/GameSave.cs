@@ -463,7 +463,7 @@ public class GameSave
 
 	public static float getPercentBall(){
 		// Example: 3 stars gives 3/7, about 0.43; 7 gives 1.
-		return (float)(GameSave.numPearlStar)/ (float)(7) ; // 7: max sao
+		return (float)GameSave.numPearlStar / 7; // 7: max sao
 	}
 
 	public static float getPercent(float percentStart , float percentEnd){

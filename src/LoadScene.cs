@@ -42,7 +42,7 @@ public class LoadScene : MonoBehaviour {
 				{
 					LoadingBar.fillAmount = async.progress;
 					// progress is 0 to 1, so this shows 0 to 100 percent.
-					int loadingNumber = Mathf.RoundToInt (LoadingBar.fillAmount / 1 * 100);
+					int loadingNumber = Mathf.RoundToInt (LoadingBar.fillAmount * 100);
 					txtLoading.text = "Loading "+ loadingNumber +"%";
 				} else
 				{ 
