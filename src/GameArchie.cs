@@ -103,9 +103,7 @@ public class GameArchie {
     /// </summary>
     public string getRewardGoldDiamond()
     {
-        string reward = rewardGoldDiamond;
-        string[] massage = reward.Split('_');
-        return massage[0];
+        return rewardGoldDiamond.Split('_')[0];
     }
 
     public int getRewardExp()

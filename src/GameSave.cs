@@ -106,7 +106,6 @@ public class GameSave
 		// key set does not match "NO" and writes nothing.
 		string result = GameSave.ReadPlayerPrefebsString("DONE_TUT_SSJ");  
 		if(result.Equals("NO")){
-			result = "YES";
 			GameSave.WritePlayerPrefebsString("DONE_TUT_SSJ","YES");
 		}
 	}
@@ -457,8 +456,7 @@ public class GameSave
 	}
 
 	public static int getLevelSkill(string _name){
-		SkillHero skillHero = getSkill(_name);
-		return skillHero.levelUpgrade;
+		return getSkill(_name).levelUpgrade;
 	}
 
 	public static float getPercentBall(){
@@ -713,8 +711,7 @@ public class GameSave
 	{
 		string content = "SSJ_" + GameSave.getTypeHero ();
 		// Loads from Resources, e.g. "SSJ_<hero>/SSJ2"; returns null when no such sprite exists.
-		Sprite sprite = Resources.Load<Sprite> (content + "/SSJ"+getCurrentSJJ());
-		return sprite;
+		return Resources.Load<Sprite> (content + "/SSJ"+getCurrentSJJ());
 	}
 
 	public static int getLevelPlayNormal(){

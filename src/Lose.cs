@@ -75,8 +75,7 @@ public class Lose : MonoBehaviour
         int current = GameSave.getCurrentSJJ();
         // This looks up the next SSJ stage for the current hero. price_1 is read even when neither
         // tutorial will be shown.
-        Player player1 = GameSave.getPlayerWithName("SSJ" + (current + 1) + GameSave.getVal());
-        int price_1 = player1.price;
+        int price_1 = GameSave.getPlayerWithName("SSJ" + (current + 1) + GameSave.getVal()).price;
         if ((is2SSJ == null) || (is2SSJ == string.Empty))
         {
             // is1SSJ was read before the first block wrote "YES". So the second tutorial can only
